@@ -98,7 +98,7 @@ internal partial class Module1
 	{
 		char* copy;
 		uint sourceBstr = *(uint*)src;
-		copy = ((sourceBstr == 0) ? null : ((sourceBstr == 0) ? SysAllocStringByteLen((sbyte*)null, 0u) : SysAllocStringByteLen((sbyte*)(*(int*)src), SysStringByteLen(sourceBstr))));
+		copy = ((sourceBstr == 0) ? null : ((sourceBstr == 0) ? SysAllocStringByteLen((sbyte*)null, 0u) : SysAllocStringByteLen((sbyte*)(*(int*)src), SysStringByteLen((char*)sourceBstr))));
 		*(int*)target = (int)copy;
 		if (*(int*)src != 0 && copy == null)
 		{
@@ -114,7 +114,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		return (value == 0) ? SysAllocStringByteLen((sbyte*)null, 0u) : SysAllocStringByteLen((sbyte*)(*(int*)bstr), SysStringByteLen(value));
+		return (value == 0) ? SysAllocStringByteLen((sbyte*)null, 0u) : SysAllocStringByteLen((sbyte*)(*(int*)bstr), SysStringByteLen((char*)value));
 	}
 
 	/// <summary>
@@ -1271,5 +1271,234 @@ internal partial class Module1
 	internal unsafe static ushort* GetWidePointer(ushort** _It)
 	{
 		return *_It;
+	}
+
+	/// <summary>
+	/// The head of the facet list that RegisterFacetNode builds and _Fac_tidy_m frees.
+	/// </summary>
+	[FixedAddressValueType]
+	internal unsafe static _Fac_node* acx;
+
+	/// <summary>
+	/// The module's static releaser, which cdq cleans up at exit.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static CAtlReleaseManagedClassFactories FactoryReleaser;
+
+	/// <summary>
+	/// Runs the function when the module unloads: with its app domain, or at process exit for the
+	/// default domain, which is never unloaded.
+	/// </summary>
+	internal unsafe static void _AtModuleExit_m(delegate*<void> function)
+	{
+		IntPtr pointer = (IntPtr)function;
+		EventHandler handler = (sender, e) => ((delegate*<void>)pointer)();
+		if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+		{
+			AppDomain.CurrentDomain.ProcessExit += handler;
+		}
+		else
+		{
+			AppDomain.CurrentDomain.DomainUnload += handler;
+		}
+	}
+
+	/// <summary>
+	/// Runs the function when the process exits.
+	/// </summary>
+	internal unsafe static void _atexit_m(delegate*<void> function)
+	{
+		IntPtr pointer = (IntPtr)function;
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => ((delegate*<void>)pointer)();
+	}
+
+	/// <summary>
+	/// Frees the facet list headed by acx: each facet, then its node.
+	/// </summary>
+	internal unsafe static void _Fac_tidy_m()
+	{
+		while (acx != null)
+		{
+			_Fac_node* node = acx;
+			acx = *(_Fac_node**)node;
+			locale.facet* facet = *(locale.facet**)((byte*)node + 4);
+			if (facet != null)
+			{
+				delete((void*)facet);
+			}
+			delete((void*)node);
+		}
+	}
+
+	/// <summary>
+	/// The exit-time clean-up of FactoryReleaser. The module registers no class factories, so
+	/// there is none to release and the releaser is only reset.
+	/// </summary>
+	internal static void cdq()
+	{
+		FactoryReleaser = default(CAtlReleaseManagedClassFactories);
+	}
+
+	/// <summary>
+	/// Throws the exception for the HRESULT, a COMException where it maps to none, and so never
+	/// returns.
+	/// </summary>
+	internal static void cbr(int hr)
+	{
+		throw Marshal.GetExceptionForHR(hr) ?? new COMException(null, hr);
+	}
+
+	/// <summary>
+	/// Empties the string and keeps its storage.
+	/// </summary>
+	internal unsafe static void cgj(WideString* str)
+	{
+		*(int*)((byte*)str + 16) = *(int*)((byte*)str + 12);
+	}
+
+	/// <summary>
+	/// Gives the string new storage for _Capacity characters, empty, without freeing the old one.
+	/// A zero capacity leaves it with none and returns false.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool cpi(WideString* str, uint _Capacity)
+	{
+		ushort* data = (_Capacity == 0) ? null : (ushort*)@new(_Capacity * 2);
+		*(int*)((byte*)str + 12) = (int)data;
+		*(int*)((byte*)str + 16) = (int)data;
+		*(int*)((byte*)str + 20) = (int)(data + _Capacity);
+		return _Capacity != 0;
+	}
+
+	/// <summary>
+	/// Resizes the buffer to _Newsize bytes, filling added bytes with _Val. Growing past the
+	/// capacity moves the bytes to new storage of exactly that size.
+	/// </summary>
+	internal unsafe static void cev(ByteString* buffer, uint _Newsize, byte _Val)
+	{
+		uint size = GetByteSize(buffer);
+		byte* first = *(byte**)((byte*)buffer + 12);
+		if (_Newsize > GetByteFreeSpace(buffer))
+		{
+			byte* data = (byte*)@new(_Newsize);
+			FillBytes(buffer, CopyByteRangeTo(buffer, first, first + size, data), _Newsize - size, &_Val);
+			if (first != null)
+			{
+				delete((void*)first);
+			}
+			first = data;
+			*(int*)((byte*)buffer + 12) = (int)data;
+			*(int*)((byte*)buffer + 20) = (int)(data + _Newsize);
+		}
+		else if (_Newsize > size)
+		{
+			FillBytes(buffer, first + size, _Newsize - size, &_Val);
+		}
+		*(int*)((byte*)buffer + 16) = (int)(first + _Newsize);
+	}
+
+	/// <summary>
+	/// Replaces the content with the bytes from _First to _Last, in new storage only when they do
+	/// not fit in the current one.
+	/// </summary>
+	internal unsafe static void cip(ByteString* buffer, byte* _First, byte* _Last, input_iterator_tag _Category)
+	{
+		uint count = (uint)(_Last - _First);
+		byte* data = *(byte**)((byte*)buffer + 12);
+		if (count > GetByteFreeSpace(buffer))
+		{
+			byte* old = data;
+			data = (byte*)@new(count);
+			*(int*)((byte*)buffer + 12) = (int)data;
+			*(int*)((byte*)buffer + 20) = (int)(data + count);
+			*(int*)((byte*)buffer + 16) = (int)CopyByteRangeTo(buffer, _First, _Last, data);
+			if (old != null)
+			{
+				delete((void*)old);
+			}
+			return;
+		}
+		*(int*)((byte*)buffer + 16) = (int)CopyByteRangeTo(buffer, _First, _Last, data);
+	}
+
+	/// <summary>
+	/// Assigns _Count characters from _Ptr and a terminating null. Storage grows to the heap only
+	/// when _Count passes the capacity at offset 24; the old heap block is freed after the copy, so
+	/// _Ptr may point into it.
+	/// </summary>
+	internal unsafe static CStringView* cgl(CStringView* view, char* _Ptr, uint _Count)
+	{
+		char* data = GetCStringData(view);
+		char* target = (_Count > *(uint*)((byte*)view + 24)) ? (char*)@new(_Count * 2 + 2) : data;
+		memmove_s(target, _Count * 2, _Ptr, _Count * 2);
+		target[_Count] = '\0';
+		if (target != data)
+		{
+			if (*(uint*)((byte*)view + 24) >= 8u)
+			{
+				delete((void*)data);
+			}
+			*(int*)((byte*)view + 4) = (int)target;
+			*(uint*)((byte*)view + 24) = _Count;
+		}
+		*(uint*)((byte*)view + 20) = _Count;
+		return view;
+	}
+
+	internal unsafe static uint fnb(char* _Ptr)
+	{
+		uint length = 0;
+		while (_Ptr[length] != '\0')
+		{
+			length++;
+		}
+		return length;
+	}
+
+	internal unsafe static WideIteratorBase* chk(WideIteratorBase* iterator, int _Off)
+	{
+		return (WideIteratorBase*)chn((ByteIteratorBase*)iterator, _Off * 2);
+	}
+
+	/// <summary>
+	/// Moves the iterator by _Off bytes. Word 0 leads to the owning container; a detached iterator,
+	/// or a target outside the container's first to last inclusive, goes to the invalid-parameter
+	/// handler.
+	/// </summary>
+	internal unsafe static ByteIteratorBase* chn(ByteIteratorBase* iterator, int _Off)
+	{
+		uint owner = *(uint*)iterator;
+		uint target = (uint)(*(int*)((byte*)iterator + 4) + _Off);
+		_Container_base_aux* container = (owner == 0) ? null : *(_Container_base_aux**)owner;
+		if (container == null || *(uint*)((byte*)container + 12) > target || target > *(uint*)((byte*)container + 16))
+		{
+			_invalid_parameter_noinfo();
+		}
+		*(uint*)((byte*)iterator + 4) = target;
+		return iterator;
+	}
+
+	/// <summary>
+	/// Destroys the key held at offset 4, if any, before another is attached.
+	/// </summary>
+	internal unsafe static void cgp(HandleBufferA* buffer)
+	{
+		uint* hKey = (uint*)((byte*)buffer + 4);
+		if (HasCryptKey(hKey) != 0 && DestroyCryptKey(hKey) == 0)
+		{
+			ResetCryptKey(hKey);
+		}
+	}
+
+	/// <summary>
+	/// Releases the provider held at offset 4, if any, before another is attached.
+	/// </summary>
+	internal unsafe static void cgq(HandleBufferB* buffer)
+	{
+		uint* hProv = (uint*)((byte*)buffer + 4);
+		if (HasCryptContext(hProv) != 0 && ReleaseCryptContext(hProv) == 0)
+		{
+			ResetCryptContext(hProv);
+		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Security;
 /// Every declaration here is a raw native call, so a wrong size, count or handle is not caught by
 /// the runtime.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
     /// <summary>
     /// FixedAddressValueType keeps this static at one address for the life of the app domain.
@@ -55,7 +55,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int RegCloseKey(HKEY__* p0);
 
     /// <summary>
@@ -65,7 +65,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int RegQueryValueExW(HKEY__* p0, char* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
     /// <summary>
@@ -74,12 +74,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int RegOpenKeyExW(HKEY__* p0, char* p1, uint p2, uint p3, HKEY__** p4);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void delete(void* p0);
 
     /// <summary>
@@ -88,17 +88,17 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* @new(uint p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void OutputDebugStringW(char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
     /// <summary>
@@ -107,7 +107,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "vswprintf_s", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "vswprintf_s", SetLastError = true)]
     public static extern unsafe int vswprintf_s(char* p0, uint p1, char* p2, sbyte* p3);
 
     /// <summary>
@@ -116,42 +116,42 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wstrtime_s", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wstrtime_s", SetLastError = true)]
     public static extern unsafe int _wstrtime_s(char* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void OutputDebugStringA(sbyte* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern uint GetLastError();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "vsprintf_s", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "vsprintf_s", SetLastError = true)]
     public static extern unsafe int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, sbyte* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_strtime_s", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_strtime_s", SetLastError = true)]
     public static extern unsafe int _strtime_s(sbyte* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern uint GetCurrentThreadId();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern uint GetCurrentProcessId();
 
     /// <summary>
@@ -160,12 +160,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int _vscwprintf(char* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int _vscprintf(sbyte* p0, sbyte* p1);
 
     /// <summary>
@@ -174,37 +174,37 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_ofstream@DU?$char_traits@D@std@@@std@@PBD@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_ofstream@DU?$char_traits@D@std@@@std@@PBD@Z", SetLastError = true)]
     public static extern unsafe std.bf* OutputFileStream(std.bf* p0, std.bf* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ofstream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ofstream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
     public static extern unsafe void DestroyOutputFileStream(std.bf* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdbuf@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_filebuf@DU?$char_traits@D@std@@@2@XZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdbuf@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_filebuf@DU?$char_traits@D@std@@@2@XZ", SetLastError = true)]
     public static extern unsafe sbyte* GetStreamBuffer(std.bf* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_istream@DU?$char_traits@D@std@@@std@@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_istream@DU?$char_traits@D@std@@@std@@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
     public static extern unsafe std.cm* ExtractFromInputStream(std.cm* p0, std.cm* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void FreeNativeBlock(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4exception@std@@QAEAAV01@ABV01@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4exception@std@@QAEAAV01@ABV01@@Z", SetLastError = true)]
     public static extern unsafe std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1exception@std@@UAE@XZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1exception@std@@UAE@XZ", SetLastError = true)]
     public static extern unsafe void DestroyException(std.exception* p0);
 
     /// <summary>
@@ -212,7 +212,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
     public static extern unsafe char* GetStringData(std.bv* p0);
 
     /// <summary>
@@ -220,57 +220,57 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?size@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEIXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?size@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEIXZ", SetLastError = true)]
     public static extern unsafe uint GetStringSize(std.bv* p0);
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Copy_s@_Narrow_char_traits@std@@SAXPADIPBDI@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Copy_s@_Narrow_char_traits@std@@SAXPADIPBDI@Z", SetLastError = true)]
     public static extern unsafe uint CopyStringChars(std.bv* p0, char* p1, uint p2, uint p3, uint p4);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invalid_parameter_noinfo", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invalid_parameter_noinfo", SetLastError = true)]
     public static extern void _invalid_parameter_noinfo();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?open@?$basic_ofstream@DU?$char_traits@D@std@@@std@@QAEXPBDHH@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?open@?$basic_ofstream@DU?$char_traits@D@std@@@std@@QAEXPBDHH@Z", SetLastError = true)]
     public static extern unsafe std.bf* OutputFileStream(std.bf* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@PBD@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@PBD@Z", SetLastError = true)]
     public static extern unsafe std.exception* ConstructException(std.exception* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABV01@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABV01@@Z", SetLastError = true)]
     public static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern int __CxxQueryExceptionSize();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int __CxxDetectRethrow(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
     /// <summary>
@@ -278,7 +278,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("msvcrt.dll", SetLastError = true)]
     public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
     /// <summary>
@@ -287,7 +287,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int DeviceIoControl(void* p0, uint p1, void* p2, uint p3, void* p4, uint p5, uint* p6, _OVERLAPPED* p7);
     
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -296,12 +296,12 @@ internal class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?size@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QBEIXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?size@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QBEIXZ", SetLastError = true)]
     public static extern unsafe uint GetWideStringSize(std.bv* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int UnmapViewOfFile(void* p0);
 
     /// <summary>
@@ -310,12 +310,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void exit(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int CloseHandle(void* p0);
 
     /// <summary>
@@ -324,12 +324,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void* MapViewOfFile(void* p0, uint p1, uint p2, uint p3, uint p4);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void* LocalFree(void* p0);
 
     /// <summary>
@@ -337,7 +337,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe uint SetSecurityInfo(void* p0, _SE_OBJECT_TYPE p1, uint p2, void* p3, void* p4, _ACL* p5, _ACL* p6);
 
     /// <summary>
@@ -346,7 +346,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe uint SetEntriesInAclW(uint p0, _EXPLICIT_ACCESS_W* p1, _ACL* p2, _ACL** p3);
 
     /// <summary>
@@ -355,12 +355,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe uint GetSecurityInfo(void* p0, _SE_OBJECT_TYPE p1, uint p2, void** p3, void** p4, _ACL** p5, _ACL** p6, void** p7);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void* OpenFileMappingW(uint p0, int p1, char* p2);
 
     /// <summary>
@@ -369,7 +369,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void* CreateFileMappingW(void* p0, _SECURITY_ATTRIBUTES* p1, uint p2, uint p3, uint p4, char* p5);
 
     /// <summary>
@@ -377,7 +377,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void* CreateFileW(char* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
 
     /// <summary>
@@ -386,7 +386,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int InterlockedExchange(int* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -395,7 +395,7 @@ internal class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_amsg_exit", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_amsg_exit", SetLastError = true)]
     public static extern void _amsg_exit(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -404,32 +404,32 @@ internal class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern void Sleep(uint p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void RaiseLoadFailure(string p0, Exception p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void RaiseLoadFailure(string p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void InitializeModule();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void ReportExceptionPair(Exception p0, Exception p1);
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void RegisterExitHandler(EventHandler p0);
 
     /// <summary>
@@ -437,12 +437,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void _cexit();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void terminate();
 
     /// <summary>
@@ -451,42 +451,42 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* _encode_pointer(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* _decode_pointer(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* _encoded_null();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1_Locimp@locale@std@@MAE@XZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1_Locimp@locale@std@@MAE@XZ", SetLastError = true)]
     public static extern unsafe std.locale.facet* ReleaseLocaleFacet(std.locale.facet* p0);
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??3@YAXPAXI@Z", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??3@YAXPAXI@Z", SetLastError = true)]
     public static extern void ReleaseMemory(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Throw_bad_cast@std@@YAXXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Throw_bad_cast@std@@YAXXZ", SetLastError = true)]
     public static extern void ThrowBadCast(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void abort();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter", SetLastError = true)]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
     /// <summary>
@@ -495,7 +495,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?precision@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEII@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?precision@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEII@Z", SetLastError = true)]
     public static extern unsafe void SetStreamPrecision(std.bf* p0, uint p1);
 
     /// <summary>
@@ -504,7 +504,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* calloc(uint p0, uint p1);
 
     /// <summary>
@@ -514,12 +514,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptGetKeyParam(uint p0, uint p1, byte* p2, uint* p3, uint p4);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptGetProvParam(uint p0, uint p1, byte* p2, uint* p3, uint p4);
 
     /// <summary>
@@ -528,22 +528,22 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* _recalloc(void* p0, uint p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?str@?$basic_stringbuf@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEPADI@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?str@?$basic_stringbuf@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEPADI@Z", SetLastError = true)]
     public static extern unsafe sbyte* FreezeStringBuffer(std.bf* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ostringstream@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@UAE@XZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ostringstream@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@UAE@XZ", SetLastError = true)]
     public static extern unsafe std.bf* OutputFileStream(std.bf* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptSetKeyParam(uint p0, uint p1, byte* p2, uint p3);
 
     /// <summary>
@@ -551,12 +551,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptGetUserKey(uint p0, uint p1, uint* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QBEPB_WXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QBEPB_WXZ", SetLastError = true)]
     public static extern unsafe char* GetWideStringData(std.bv* p0);
 
     /// <summary>
@@ -565,7 +565,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptSignHashW(uint p0, uint p1, char* p2, uint p3, byte* p4, uint* p5);
 
     /// <summary>
@@ -574,7 +574,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptHashData(uint p0, byte* p1, uint p2, uint p3);
 
     /// <summary>
@@ -582,7 +582,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptGetHashParam(uint p0, uint p1, byte* p2, uint* p3, uint p4);
 
     /// <summary>
@@ -591,7 +591,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptCreateHash(uint p0, uint p1, uint p2, uint p3, uint* p4);
 
     /// <summary>
@@ -599,17 +599,17 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe int CryptExportPublicKeyInfo(uint p0, uint p1, uint p2, _CERT_PUBLIC_KEY_INFO* p3, uint* p4);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptGenKey(uint p0, uint p1, uint p2, uint* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptSetProvParam(uint p0, uint p1, byte* p2, uint p3);
 
     /// <summary>
@@ -618,7 +618,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptAcquireContextW(uint* p0, char* p1, char* p2, uint p3, uint p4);
 
     /// <summary>
@@ -627,47 +627,47 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe uint FormatMessageW(uint p0, void* p1, uint p2, uint p3, char* p4, uint p5, sbyte** p6);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe char* CopyWideString(char* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     public static extern unsafe void DestroyString(std.bv* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     public static extern unsafe std.co* StreamTransfer(std.co* p0, std.cm* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     public static extern unsafe std.cm* ExtractFromInputStream(std.cm* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_istream@DU?$char_traits@D@std@@@std@@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_istream@DU?$char_traits@D@std@@@std@@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
     public static extern unsafe uint GetReadCount(std.cm* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?read@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@PADH@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?read@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@PADH@Z", SetLastError = true)]
     public static extern unsafe char* ReadStreamChars(std.cm* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?read@?$basic_istream@_WU?$char_traits@_W@std@@@std@@QAEAAV12@PA_WH@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?read@?$basic_istream@_WU?$char_traits@_W@std@@@std@@QAEAAV12@PA_WH@Z", SetLastError = true)]
     public static extern unsafe void ReadWideStreamChars(std.cm* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?put_time@std@@YAAAV?$basic_ostream@_WU?$char_traits@_W@std@@@1@AAV21@PB_W@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?put_time@std@@YAAAV?$basic_ostream@_WU?$char_traits@_W@std@@@1@AAV21@PB_W@Z", SetLastError = true)]
     public static extern unsafe void WriteWideText(char* p0, char* p1);
 
     /// <summary>
@@ -675,12 +675,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_mktime64", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_mktime64", SetLastError = true)]
     public static extern unsafe uint MakeTime(char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@PBD@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@PBD@Z", SetLastError = true)]
     public static extern unsafe std.bv* AssignString(std.bv* p0, char* p1);
 
     /// <summary>
@@ -688,7 +688,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern int CryptReleaseContext(uint p0, uint p1);
 
     /// <summary>
@@ -696,27 +696,27 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptContextAddRef(uint p0, uint* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern int CryptDestroyHash(uint p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern int CryptDestroyKey(uint p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void InitializeRuntimeState();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void CleanupRuntimeState();
 
     /// <summary>
@@ -724,12 +724,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?what@exception@std@@UBEPBDXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?what@exception@std@@UBEPBDXZ", SetLastError = true)]
     public static extern unsafe sbyte* GetExceptionMessage(std.exception* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_purecall", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_purecall", SetLastError = true)]
     public static extern int _purecall();
 
     /// <summary>
@@ -738,12 +738,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int InterlockedDecrement(int* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int InterlockedIncrement(int* p0);
 
     /// <summary>
@@ -752,12 +752,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "VariantCopy", SetLastError = true)]
+    [DllImport("oleaut32.dll", EntryPoint = "VariantCopy", SetLastError = true)]
     public static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int lstrlenA(sbyte* p0);
 
     /// <summary>
@@ -766,12 +766,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("oleaut32.dll", SetLastError = true)]
     public static extern unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("oleaut32.dll", SetLastError = true)]
     public static extern unsafe uint SysStringByteLen(char* p0);
 
     /// <summary>
@@ -780,7 +780,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("user32.dll", SetLastError = true)]
     public static extern unsafe int LoadStringW(HINSTANCE__* p0, uint p1, char* p2, int p3);
 
     /// <summary>
@@ -788,7 +788,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
     /// <summary>
@@ -796,7 +796,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
     /// <summary>
@@ -804,7 +804,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int lstrlenW(char* p0);
     
     /// <summary>
@@ -813,17 +813,17 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("kernel32.dll", SetLastError = true)]
     public static extern unsafe int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void free(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc", SetLastError = true)]
     public static extern unsafe void* malloc(uint p0);
 
     /// <summary>
@@ -832,37 +832,37 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* realloc(void* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@ABV12@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@ABV12@@Z", SetLastError = true)]
     public static extern unsafe std.ov* AssignNarrowString(std.bv* p0, std.ov* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QAEAAV12@ABV12@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QAEAAV12@ABV12@@Z", SetLastError = true)]
     public static extern unsafe std.ov* AssignWideString(std.bv* p0, std.ov* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?width@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEII@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?width@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEII@Z", SetLastError = true)]
     public static extern unsafe void SetStreamWidth(std.bf* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?put@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@D@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?put@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@D@Z", SetLastError = true)]
     public static extern unsafe std.bf* PutStreamChar(std.bf* p0, uint p1, sbyte p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe char* WriteWideText(char* p0, uint p1, [MarshalAs(UnmanagedType.U2)] char p2);
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
     public static extern unsafe char* GetStringText(std.bv* p0);
 
     /// <summary>
@@ -872,7 +872,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern int SCardReleaseContext(uint p0);
 
     /// <summary>
@@ -880,27 +880,27 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern int SCardDisconnect(uint p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?putback@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@D@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?putback@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@D@Z", SetLastError = true)]
     public static extern unsafe std.co* StreamTransfer(std.co* p0, std.co* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcsncpy_s", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcsncpy_s", SetLastError = true)]
     public static extern unsafe char* CopyWideStringBounded(char* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardListCardsW(uint p0, byte* p1, _GUID* p2, uint p3, char* p4, uint* p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardControl(uint p0, uint p1, void* p2, uint p3, void* p4, uint p5, uint* p6);
 
     /// <summary>
@@ -909,7 +909,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardGetStatusChangeW(uint p0, uint p1, SCARD_READERSTATEW* p2, uint p3);
 
     /// <summary>
@@ -918,12 +918,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern int SCardEndTransaction(uint p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern int SCardBeginTransaction(uint p0);
 
     /// <summary>
@@ -932,7 +932,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardTransmit(uint p0, _SCARD_IO_REQUEST* p1, byte* p2, uint p3, _SCARD_IO_REQUEST* p4, byte* p5, uint* p6);
 
     /// <summary>
@@ -941,7 +941,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardReconnect(uint p0, uint p1, uint p2, uint p3, uint* p4);
 
     /// <summary>
@@ -950,37 +950,37 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardConnectW(uint p0, char* p1, uint p2, uint p3, uint* p4, uint* p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("winscard.dll", SetLastError = true)]
     public static extern unsafe int SCardEstablishContext(uint p0, void* p1, void* p2, uint* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??9?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBE_NABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??9?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBE_NABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
     public static extern unsafe std.ci* CompareStrings(std.ci* p0, PointerHolder* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ifstream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ifstream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
     public static extern unsafe PointerHolder* ReleasePointerHolder(PointerHolder* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setf@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEHHH@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setf@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEHHH@Z", SetLastError = true)]
     public static extern unsafe void SetStreamFlags(std.bf* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@ABV01@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@ABV01@@Z", SetLastError = true)]
     public static extern unsafe std.bv* AssignString(std.bv* p0, std.bv* p1);
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe void CertFreeCertificateChainEngine(void* p0);
 
     /// <summary>
@@ -989,12 +989,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe _CERT_CONTEXT* CertDuplicateCertificateContext(_CERT_CONTEXT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe void* CertDuplicateStore(void* p0);
 
     /// <summary>
@@ -1003,7 +1003,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptDuplicateKey(uint p0, uint* p1, uint p2, uint* p3);
 
     /// <summary>
@@ -1011,67 +1011,67 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe int CertCloseStore(void* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe int CertFreeCertificateContext(_CERT_CONTEXT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe _CERT_CHAIN_CONTEXT* CertDuplicateCertificateChain(_CERT_CHAIN_CONTEXT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("crypt32.dll", SetLastError = true)]
     public static extern unsafe void CertFreeCertificateChain(_CERT_CHAIN_CONTEXT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", SetLastError = true)]
+    [DllImport("advapi32.dll", SetLastError = true)]
     public static extern unsafe int CryptDuplicateHash(uint p0, uint* p1, uint p2, uint* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
     public static extern unsafe std.qp* ApplyStreamManipulator(std.bf* p0, std.qp* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
     public static extern unsafe std.qr* ApplyStreamManipulator(std.bf* p0, std.qr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
     public static extern unsafe std.qp* ApplyWidthManipulator(std.bf* p0, std.qp* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
     public static extern unsafe std.qr* ApplyWidthManipulator(std.bf* p0, std.qr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QAEAAV12@ABV12@II@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QAEAAV12@ABV12@II@Z", SetLastError = true)]
     public static extern unsafe std.ow* AssignNarrowString(std.bv* p0, std.ow* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@ABV12@II@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@ABV12@II@Z", SetLastError = true)]
     public static extern unsafe std.ow* AssignWideString(std.bv* p0, std.ow* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?fill@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEDD@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?fill@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEDD@Z", SetLastError = true)]
     public static extern unsafe void SetStreamFill(std.bf* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?width@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QAE_W_W@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?width@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QAE_W_W@Z", SetLastError = true)]
     public static extern unsafe void SetWideFill(std.bv* p0, [MarshalAs(UnmanagedType.U2)] char p1);
     
     /// <summary>
@@ -1079,7 +1079,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int mbtowc(char* p0, sbyte* p1, uint p2);
 
     /// <summary>
@@ -1088,12 +1088,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int wctomb(sbyte* p0, [MarshalAs(UnmanagedType.U2)] char p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??B?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??B?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
     public static extern unsafe std.bv* AssignString(std.bv* p0);
     
     /// <summary>
@@ -1102,12 +1102,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe sbyte* setlocale(int p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?str@?$basic_stringbuf@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?str@?$basic_stringbuf@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
     public static extern unsafe sbyte* GetStringBufferText(std.bf* p0);
 
     /// <summary>
@@ -1115,12 +1115,12 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern void srand(uint p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 
     /// <summary>
@@ -1128,7 +1128,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern int rand();
 
     /// <summary>
@@ -1136,7 +1136,7 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe long _time64(long* p0);
 
     /// <summary>
@@ -1144,6 +1144,6 @@ internal class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     public static extern unsafe int memcmp(void* p0, void* p1, uint p2);
 }

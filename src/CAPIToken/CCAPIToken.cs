@@ -54,6 +54,24 @@ namespace CAPIToken
             }
         }
 
+        /// <summary>
+        /// Deletes the native token and sender, as C++ delete does, and clears both, so a second
+        /// call frees nothing twice.
+        /// </summary>
+        private unsafe void fnz()
+        {
+            if (m_pSCard != null)
+            {
+                Module1.delete(m_pSCard);
+                m_pSCard = null;
+            }
+            if (m_pSender != null)
+            {
+                Module1.delete(m_pSender);
+                m_pSender = null;
+            }
+        }
+
         public void Dispose()
         {
             this.Dispose(true);
