@@ -1399,26 +1399,25 @@ internal partial class Module1
 
 	/// <summary>
 	/// Replaces the content with the bytes from _First to _Last, in new storage only when they do
-	/// not fit in the current one.
+	/// not fit in the current one; the old storage is freed after the copy, so the range may lie
+	/// in it.
 	/// </summary>
 	internal unsafe static void cip(ByteString* buffer, byte* _First, byte* _Last, input_iterator_tag _Category)
 	{
 		uint count = (uint)(_Last - _First);
-		byte* data = *(byte**)((byte*)buffer + 12);
-		if (count > GetByteFreeSpace(buffer))
+		byte* old = *(byte**)((byte*)buffer + 12);
+		byte* data = (count > GetByteFreeSpace(buffer)) ? (byte*)@new(count) : old;
+		byte* last = CopyByteRangeTo(buffer, _First, _Last, data);
+		if (data != old)
 		{
-			byte* old = data;
-			data = (byte*)@new(count);
-			*(int*)((byte*)buffer + 12) = (int)data;
-			*(int*)((byte*)buffer + 20) = (int)(data + count);
-			*(int*)((byte*)buffer + 16) = (int)CopyByteRangeTo(buffer, _First, _Last, data);
 			if (old != null)
 			{
 				delete((void*)old);
 			}
-			return;
+			*(int*)((byte*)buffer + 12) = (int)data;
+			*(int*)((byte*)buffer + 20) = (int)(data + count);
 		}
-		*(int*)((byte*)buffer + 16) = (int)CopyByteRangeTo(buffer, _First, _Last, data);
+		*(int*)((byte*)buffer + 16) = (int)last;
 	}
 
 	/// <summary>
