@@ -1291,16 +1291,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void _AtModuleExit_m(delegate*<void> function)
 	{
-		IntPtr pointer = (IntPtr)function;
-		EventHandler handler = (sender, e) => ((delegate*<void>)pointer)();
 		if (AppDomain.CurrentDomain.IsDefaultAppDomain())
 		{
-			AppDomain.CurrentDomain.ProcessExit += handler;
+			_atexit_m(function);
+			return;
 		}
-		else
-		{
-			AppDomain.CurrentDomain.DomainUnload += handler;
-		}
+		IntPtr pointer = (IntPtr)function;
+		AppDomain.CurrentDomain.DomainUnload += (sender, e) => ((delegate*<void>)pointer)();
 	}
 
 	/// <summary>
