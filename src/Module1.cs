@@ -213,7 +213,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
-    public static extern unsafe char* GetStringData(std.bv* p0);
+    public static extern unsafe sbyte* GetStringData(std.bv* p0);
 
     /// <summary>
     /// The size excludes the terminating null.
@@ -225,8 +225,8 @@ internal partial class Module1
     
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Copy_s@_Narrow_char_traits@std@@SAXPADIPBDI@Z", SetLastError = true)]
-    public static extern unsafe uint CopyStringChars(std.bv* p0, char* p1, uint p2, uint p3, uint p4);
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Copy_s@_Narrow_char_traits@std@@SAXPADIPBDI@Z", SetLastError = true)]
+    public static extern unsafe void CopyStringChars(sbyte* p0, uint p1, sbyte* p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -236,12 +236,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?open@?$basic_ofstream@DU?$char_traits@D@std@@@std@@QAEXPBDHH@Z", SetLastError = true)]
-    public static extern unsafe std.bf* OutputFileStream(std.bf* p0, sbyte* p1);
+    public static extern unsafe void OutputFileStream(std.bf* p0, sbyte* p1, int p2, int p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@PBD@Z", SetLastError = true)]
-    public static extern unsafe std.exception* ConstructException(std.exception* p0);
+    public static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -652,13 +652,13 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??764@QAEAAV?$basic_istream@DU?$char_traits@D@std@@@std@@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?gcount@?$basic_istream@DU?$char_traits@D@std@@@std@@QBEHXZ", SetLastError = true)]
     public static extern unsafe uint GetReadCount(std.cm* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?read@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@PADH@Z", SetLastError = true)]
-    public static extern unsafe char* ReadStreamChars(std.cm* p0, uint p1);
+    public static extern unsafe std.cm* ReadStreamChars(std.cm* p0, sbyte* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -676,12 +676,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_mktime64", SetLastError = true)]
-    public static extern unsafe uint MakeTime(char* p0);
+    public static extern unsafe long MakeTime(char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@PBD@Z", SetLastError = true)]
-    public static extern unsafe std.bv* AssignString(std.bv* p0, char* p1);
+    public static extern unsafe std.bv* AssignString(std.bv* p0, sbyte* p1);
 
     /// <summary>
     /// Release the provider only after every key and hash made from it has been destroyed.
@@ -853,7 +853,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?put@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@D@Z", SetLastError = true)]
-    public static extern unsafe std.bf* PutStreamChar(std.bf* p0, uint p1, sbyte p2);
+    public static extern unsafe std.bf* PutStreamChar(std.bf* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -863,7 +863,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError = true)]
-    public static extern unsafe char* GetStringText(std.bv* p0);
+    public static extern unsafe sbyte* GetStringText(std.bv* p0);
 
     /// <summary>
     /// The smart-card calls return an SCARD code, zero on success, rather than setting the last
@@ -886,12 +886,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?putback@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@D@Z", SetLastError = true)]
-    public static extern unsafe std.co* StreamTransfer(std.co* p0, std.co* p1);
+    public static extern unsafe std.co* StreamTransfer(std.co* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcsncpy_s", SetLastError = true)]
-    public static extern unsafe char* CopyWideStringBounded(char* p0, char* p1, uint p2);
+    public static extern unsafe int CopyWideStringBounded(char* p0, uint p1, char* p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -961,7 +961,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??9?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBE_NABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@1@@Z", SetLastError = true)]
-    public static extern unsafe std.ci* CompareStrings(std.ci* p0, PointerHolder* p1);
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool CompareStrings(std.ci* p0, PointerHolder* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -1036,33 +1037,33 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
-    public static extern unsafe std.qp* ApplyStreamManipulator(std.bf* p0, std.qp* p1);
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    public static extern unsafe std.qp* ApplyStreamManipulator(std.qp* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
-    public static extern unsafe std.qr* ApplyStreamManipulator(std.bf* p0, std.qr* p1);
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    public static extern unsafe std.qr* ApplyStreamManipulator(std.qr* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
-    public static extern unsafe std.qp* ApplyWidthManipulator(std.bf* p0, std.qp* p1);
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    public static extern unsafe std.qp* ApplyWidthManipulator(std.qp* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
-    public static extern unsafe std.qr* ApplyWidthManipulator(std.bf* p0, std.qr* p1);
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?setw@std@@YA?AU?$_Smanip@H@1@H@Z", SetLastError = true)]
+    public static extern unsafe std.qr* ApplyWidthManipulator(std.qr* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@QAEAAV12@ABV12@II@Z", SetLastError = true)]
-    public static extern unsafe std.ow* AssignNarrowString(std.bv* p0, std.ow* p1);
+    public static extern unsafe std.ow* AssignWideString(std.bv* p0, std.ow* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV12@ABV12@II@Z", SetLastError = true)]
-    public static extern unsafe std.ow* AssignWideString(std.bv* p0, std.ow* p1);
+    public static extern unsafe std.ow* AssignNarrowString(std.bv* p0, std.ow* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -1071,7 +1072,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?width@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QAE_W_W@Z", SetLastError = true)]
+    [DllImport("msvcp60.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?fill@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QAE_W_W@Z", SetLastError = true)]
     public static extern unsafe void SetWideFill(std.bv* p0, [MarshalAs(UnmanagedType.U2)] char p1);
     
     /// <summary>
