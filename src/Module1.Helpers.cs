@@ -10,13 +10,13 @@ using std;
 internal partial class Module1
 {
 	/// <summary>
-	/// Prepends the facet to the list headed by acx as an 8-byte node, with the next link at offset
-	/// 0 and the facet at offset 4. The exit-time tidy is registered only while the list is empty,
+	/// Prepends the facet to the list headed by FacetListHead as an 8-byte node, with the next link
+	/// at offset 0 and the facet at offset 4. The exit-time tidy is registered only while the list is empty,
 	/// so it is registered once per module.
 	/// </summary>
 	internal unsafe static void RegisterFacetNode(locale.facet* facet)
 	{
-		if (acx == null)
+		if (FacetListHead == null)
 		{
 			_AtModuleExit_m((delegate*<void>)(&_Fac_tidy_m));
 		}
@@ -27,7 +27,7 @@ internal partial class Module1
 		{
 			if (node != null)
 			{
-				*(_Fac_node**)node = acx;
+				*(_Fac_node**)node = FacetListHead;
 				*(locale.facet**)((byte*)node + 4) = facet;
 				created = node;
 			}
@@ -42,7 +42,7 @@ internal partial class Module1
 				delete((void*)node);
 			}
 		}
-		acx = created;
+		FacetListHead = created;
 	}
 
 	[SpecialName]
@@ -54,7 +54,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(g.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
@@ -79,7 +79,7 @@ internal partial class Module1
 	internal static void ThrowLastWin32Error()
 	{
 		uint lastError = GetLastError();
-		cbr((int)(((int)lastError <= 0) ? lastError : (lastError & 0xFFFFu | 0x80070000u)));
+		ThrowHResult((int)(((int)lastError <= 0) ? lastError : (lastError & 0xFFFFu | 0x80070000u)));
 	}
 
 	internal unsafe static int DestroyCriticalSection(CComCriticalSection* section)
@@ -102,7 +102,7 @@ internal partial class Module1
 		*(int*)target = (int)copy;
 		if (*(int*)src != 0 && copy == null)
 		{
-			cbr(-2147024882);
+			ThrowHResult(-2147024882);
 		}
 		return target;
 	}
@@ -145,7 +145,7 @@ internal partial class Module1
 		{
 			*(short*)variant = 10;
 			*(int*)((byte*)variant + 8) = hr;
-			cbr(hr);
+			ThrowHResult(hr);
 		}
 		return variant;
 	}
@@ -165,7 +165,7 @@ internal partial class Module1
 		{
 			*(short*)variant = 10;
 			*(int*)((byte*)variant + 8) = hr;
-			cbr(hr);
+			ThrowHResult(hr);
 		}
 	}
 
@@ -201,7 +201,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitCleanup()
 	{
-		_atexit_m((delegate*<void>)(&cdq));
+		_atexit_m((delegate*<void>)(&ResetFactoryReleaser));
 	}
 
 	/// <summary>
@@ -244,7 +244,7 @@ internal partial class Module1
 		long scaledLength = (long)nSrcLen * 4L;
 		if (scaledLength > int.MaxValue)
 		{
-			cbr(-2147467259);
+			ThrowHResult(-2147467259);
 		}
 		int length = (int)(scaledLength / 3L);
 		if ((dwFlags & 1) == 0)
@@ -357,7 +357,7 @@ internal partial class Module1
 			int count = (rightLast - rightFirst) / 2;
 			if (count == 0)
 			{
-				cgj(str);
+				ClearWideString(str);
 			}
 			else
 			{
@@ -393,13 +393,13 @@ internal partial class Module1
 					else
 					{
 						// The old storage is released before the new allocation, so on this path
-						// the string holds no data until cpi succeeds.
+						// the string holds no data until AllocateWideString succeeds.
 						if (data != null)
 						{
 							delete((void*)data);
 						}
 						uint newCount = (uint)(*(int*)((byte*)_Right + 16) - *(int*)((byte*)_Right + 12)) / 2u;
-						if (cpi(str, newCount))
+						if (AllocateWideString(str, newCount))
 						{
 							*(int*)((byte*)str + 16) = (int)CopyWideRangeForward(str, *(ushort**)((byte*)_Right + 12), *(ushort**)((byte*)_Right + 16), *(ushort**)((byte*)str + 12));
 						}
@@ -478,7 +478,7 @@ internal partial class Module1
 
 	internal unsafe static void ResizeBuffer(ByteString* buffer, uint _Newsize)
 	{
-		cev(buffer, _Newsize, 0);
+		ResizeBytes(buffer, _Newsize, 0);
 	}
 
 	internal unsafe static uint GetByteSize(ByteString* buffer)
@@ -512,7 +512,7 @@ internal partial class Module1
 
 	internal unsafe static CStringView* AssignCStringView(CStringView* view, char* _Ptr)
 	{
-		return cgl(view, _Ptr, fnb(_Ptr));
+		return AssignCStringChars(view, _Ptr, GetWideLength(_Ptr));
 	}
 
 	internal unsafe static char* GetCStringData(CStringView* view)
@@ -716,7 +716,7 @@ internal partial class Module1
 
 	internal unsafe static CStringView* AssignCStringCopy(CStringView* view, char* _Ptr)
 	{
-		return cgl(view, _Ptr, fnb(_Ptr));
+		return AssignCStringChars(view, _Ptr, GetWideLength(_Ptr));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -847,8 +847,8 @@ internal partial class Module1
 
 	internal unsafe static WideIteratorBase* OffsetWideIterator(WideIteratorBase* iterator, int _Off)
 	{
-		// Moves backwards by passing the negated offset to chk.
-		return chk(iterator, -_Off);
+		// Moves backwards by passing the negated offset to AdvanceWideIterator.
+		return AdvanceWideIterator(iterator, -_Off);
 	}
 
 	internal unsafe static int GetIteratorDistance(WideIteratorBase* iterator, WideIteratorBase* _Right)
@@ -936,20 +936,20 @@ internal partial class Module1
 
 	internal unsafe static ByteIterator* OffsetByteIterator(ByteIterator* iterator, int _Off)
 	{
-		chn((ByteIteratorBase*)iterator, _Off);
+		AdvanceByteIterator((ByteIteratorBase*)iterator, _Off);
 		return iterator;
 	}
 
 	internal unsafe static WideIterator* OffsetWideIteratorAt(WideIterator* iterator, int _Off)
 	{
-		chk((WideIteratorBase*)iterator, _Off);
+		AdvanceWideIterator((WideIteratorBase*)iterator, _Off);
 		return iterator;
 	}
 
 	internal unsafe static void AssignByteRange(ByteString* buffer, byte* _First, byte* _Last)
 	{
 		input_iterator_tag _Category = default(input_iterator_tag);
-		cip(buffer, _First, _Last, _Category);
+		AssignBytes(buffer, _First, _Last, _Category);
 	}
 
 	/// <summary>
@@ -1022,15 +1022,15 @@ internal partial class Module1
 	{
 		if (ppBuff == null)
 		{
-			cbr(-2147024809);
+			ThrowHResult(-2147024809);
 		}
 		if (nLength < 0)
 		{
-			cbr(-2147024809);
+			ThrowHResult(-2147024809);
 		}
 		if (pszFixedBuffer == null)
 		{
-			cbr(-2147024809);
+			ThrowHResult(-2147024809);
 		}
 		sbyte* current = *ppBuff;
 		if (current != pszFixedBuffer)
@@ -1042,7 +1042,7 @@ internal partial class Module1
 				// old block, which _recalloc leaves intact on failure.
 				if (resized == null)
 				{
-					cbr(-2147024882);
+					ThrowHResult(-2147024882);
 				}
 				*(int*)ppBuff = (int)resized;
 			}
@@ -1063,7 +1063,7 @@ internal partial class Module1
 		// Catches a failed calloc on the fixed-to-heap path.
 		if (*(uint*)ppBuff == 0)
 		{
-			cbr(-2147024882);
+			ThrowHResult(-2147024882);
 		}
 	}
 
@@ -1074,15 +1074,15 @@ internal partial class Module1
 	{
 		if (ppBuff == null)
 		{
-			cbr(-2147024809);
+			ThrowHResult(-2147024809);
 		}
 		if (nLength < 0)
 		{
-			cbr(-2147024809);
+			ThrowHResult(-2147024809);
 		}
 		if (pszFixedBuffer == null)
 		{
-			cbr(-2147024809);
+			ThrowHResult(-2147024809);
 		}
 		char* current = *ppBuff;
 		if (current != pszFixedBuffer)
@@ -1092,7 +1092,7 @@ internal partial class Module1
 				char* resized = (char*)_recalloc(current, (uint)nLength, 2u);
 				if (resized == null)
 				{
-					cbr(-2147024882);
+					ThrowHResult(-2147024882);
 				}
 				*(int*)ppBuff = (int)resized;
 			}
@@ -1112,7 +1112,7 @@ internal partial class Module1
 		}
 		if (*(uint*)ppBuff == 0)
 		{
-			cbr(-2147024882);
+			ThrowHResult(-2147024882);
 		}
 	}
 
@@ -1224,13 +1224,13 @@ internal partial class Module1
 
 	internal unsafe static void AssignHandleBufferA(HandleBufferA* buffer, uint* h)
 	{
-		cgp(buffer);
+		DestroyHeldKey(buffer);
 		((int*)buffer)[1] = *(int*)h;
 	}
 
 	internal unsafe static void AssignHandleBufferB(HandleBufferB* buffer, uint* h)
 	{
-		cgq(buffer);
+		ReleaseHeldProvider(buffer);
 		((int*)buffer)[1] = *(int*)h;
 	}
 
@@ -1277,10 +1277,10 @@ internal partial class Module1
 	/// The head of the facet list that RegisterFacetNode builds and _Fac_tidy_m frees.
 	/// </summary>
 	[FixedAddressValueType]
-	internal unsafe static _Fac_node* acx;
+	internal unsafe static _Fac_node* FacetListHead;
 
 	/// <summary>
-	/// The module's static releaser, which cdq cleans up at exit.
+	/// The module's static releaser, which ResetFactoryReleaser cleans up at exit.
 	/// </summary>
 	[FixedAddressValueType]
 	internal static CAtlReleaseManagedClassFactories FactoryReleaser;
@@ -1310,14 +1310,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Frees the facet list headed by acx: each facet, then its node.
+	/// Frees the facet list headed by FacetListHead: each facet, then its node.
 	/// </summary>
 	internal unsafe static void _Fac_tidy_m()
 	{
-		while (acx != null)
+		while (FacetListHead != null)
 		{
-			_Fac_node* node = acx;
-			acx = *(_Fac_node**)node;
+			_Fac_node* node = FacetListHead;
+			FacetListHead = *(_Fac_node**)node;
 			locale.facet* facet = *(locale.facet**)((byte*)node + 4);
 			if (facet != null)
 			{
@@ -1331,7 +1331,7 @@ internal partial class Module1
 	/// The exit-time clean-up of FactoryReleaser. The module registers no class factories, so
 	/// there is none to release and the releaser is only reset.
 	/// </summary>
-	internal static void cdq()
+	internal static void ResetFactoryReleaser()
 	{
 		FactoryReleaser = default(CAtlReleaseManagedClassFactories);
 	}
@@ -1340,7 +1340,7 @@ internal partial class Module1
 	/// Throws the exception for the HRESULT, a COMException where it maps to none, and so never
 	/// returns.
 	/// </summary>
-	internal static void cbr(int hr)
+	internal static void ThrowHResult(int hr)
 	{
 		throw Marshal.GetExceptionForHR(hr) ?? new COMException(null, hr);
 	}
@@ -1348,7 +1348,7 @@ internal partial class Module1
 	/// <summary>
 	/// Empties the string and keeps its storage.
 	/// </summary>
-	internal unsafe static void cgj(WideString* str)
+	internal unsafe static void ClearWideString(WideString* str)
 	{
 		*(int*)((byte*)str + 16) = *(int*)((byte*)str + 12);
 	}
@@ -1358,7 +1358,7 @@ internal partial class Module1
 	/// A zero capacity leaves it with none and returns false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool cpi(WideString* str, uint _Capacity)
+	internal unsafe static bool AllocateWideString(WideString* str, uint _Capacity)
 	{
 		ushort* data = (_Capacity == 0) ? null : (ushort*)@new(_Capacity * 2);
 		*(int*)((byte*)str + 12) = (int)data;
@@ -1371,7 +1371,7 @@ internal partial class Module1
 	/// Resizes the buffer to _Newsize bytes, filling added bytes with _Val. Growing past the
 	/// capacity moves the bytes to new storage of exactly that size.
 	/// </summary>
-	internal unsafe static void cev(ByteString* buffer, uint _Newsize, byte _Val)
+	internal unsafe static void ResizeBytes(ByteString* buffer, uint _Newsize, byte _Val)
 	{
 		uint size = GetByteSize(buffer);
 		byte* first = *(byte**)((byte*)buffer + 12);
@@ -1399,7 +1399,7 @@ internal partial class Module1
 	/// not fit in the current one; the old storage is freed after the copy, so the range may lie
 	/// in it.
 	/// </summary>
-	internal unsafe static void cip(ByteString* buffer, byte* _First, byte* _Last, input_iterator_tag _Category)
+	internal unsafe static void AssignBytes(ByteString* buffer, byte* _First, byte* _Last, input_iterator_tag _Category)
 	{
 		uint count = (uint)(_Last - _First);
 		byte* old = *(byte**)((byte*)buffer + 12);
@@ -1422,7 +1422,7 @@ internal partial class Module1
 	/// when _Count passes the capacity at offset 24; the old heap block is freed after the copy, so
 	/// _Ptr may point into it.
 	/// </summary>
-	internal unsafe static CStringView* cgl(CStringView* view, char* _Ptr, uint _Count)
+	internal unsafe static CStringView* AssignCStringChars(CStringView* view, char* _Ptr, uint _Count)
 	{
 		char* data = GetCStringData(view);
 		char* target = (_Count > *(uint*)((byte*)view + 24)) ? (char*)@new(_Count * 2 + 2) : data;
@@ -1441,7 +1441,7 @@ internal partial class Module1
 		return view;
 	}
 
-	internal unsafe static uint fnb(char* _Ptr)
+	internal unsafe static uint GetWideLength(char* _Ptr)
 	{
 		uint length = 0;
 		while (_Ptr[length] != '\0')
@@ -1451,9 +1451,9 @@ internal partial class Module1
 		return length;
 	}
 
-	internal unsafe static WideIteratorBase* chk(WideIteratorBase* iterator, int _Off)
+	internal unsafe static WideIteratorBase* AdvanceWideIterator(WideIteratorBase* iterator, int _Off)
 	{
-		return (WideIteratorBase*)chn((ByteIteratorBase*)iterator, _Off * 2);
+		return (WideIteratorBase*)AdvanceByteIterator((ByteIteratorBase*)iterator, _Off * 2);
 	}
 
 	/// <summary>
@@ -1461,7 +1461,7 @@ internal partial class Module1
 	/// or a target outside the container's first to last inclusive, goes to the invalid-parameter
 	/// handler.
 	/// </summary>
-	internal unsafe static ByteIteratorBase* chn(ByteIteratorBase* iterator, int _Off)
+	internal unsafe static ByteIteratorBase* AdvanceByteIterator(ByteIteratorBase* iterator, int _Off)
 	{
 		uint owner = *(uint*)iterator;
 		uint target = (uint)(*(int*)((byte*)iterator + 4) + _Off);
@@ -1477,7 +1477,7 @@ internal partial class Module1
 	/// <summary>
 	/// Destroys the key held at offset 4, if any, before another is attached.
 	/// </summary>
-	internal unsafe static void cgp(HandleBufferA* buffer)
+	internal unsafe static void DestroyHeldKey(HandleBufferA* buffer)
 	{
 		uint* hKey = (uint*)((byte*)buffer + 4);
 		if (HasCryptKey(hKey) != 0 && DestroyCryptKey(hKey) == 0)
@@ -1489,7 +1489,7 @@ internal partial class Module1
 	/// <summary>
 	/// Releases the provider held at offset 4, if any, before another is attached.
 	/// </summary>
-	internal unsafe static void cgq(HandleBufferB* buffer)
+	internal unsafe static void ReleaseHeldProvider(HandleBufferB* buffer)
 	{
 		uint* hProv = (uint*)((byte*)buffer + 4);
 		if (HasCryptContext(hProv) != 0 && ReleaseCryptContext(hProv) == 0)

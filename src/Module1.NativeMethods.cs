@@ -19,22 +19,22 @@ internal partial class Module1
     internal static int ProgressCounter;
 
     [FixedAddressValueType]
-    internal static g.Progress.State CurrentProgressState;
+    internal static CrtImplementationDetails.Progress.State CurrentProgressState;
 
     [FixedAddressValueType]
     internal static bool IsProgressActive;
 
     [FixedAddressValueType]
-    internal static g.Progress.State PendingProgressState;
+    internal static CrtImplementationDetails.Progress.State PendingProgressState;
 
     [FixedAddressValueType]
     internal static int RetryCount;
 
     [FixedAddressValueType]
-    internal static g.Progress.State ProgressStateSnapshot;
+    internal static CrtImplementationDetails.Progress.State ProgressStateSnapshot;
 
     [FixedAddressValueType]
-    internal static g.Progress.State FinalProgressState;
+    internal static CrtImplementationDetails.Progress.State FinalProgressState;
 
     /// <summary>
     /// The garbage collector neither tracks nor frees the memory this pointer refers to. Whoever

@@ -323,7 +323,7 @@ namespace CAPIToken.SCardAPI
     }
 }
 
-namespace g
+namespace CrtImplementationDetails
 {
     internal class ThisModule
     {

@@ -50,7 +50,7 @@ namespace CAPIToken
             // Cleanup runs only when disposing is true; a call with false does nothing here.
             if (disposing)
             {
-                fnz();
+                DeleteNativeObjects();
             }
         }
 
@@ -58,7 +58,7 @@ namespace CAPIToken
         /// Deletes the native token and sender, as C++ delete does, and clears both, so a second
         /// call frees nothing twice.
         /// </summary>
-        private unsafe void fnz()
+        private unsafe void DeleteNativeObjects()
         {
             if (m_pSCard != null)
             {
