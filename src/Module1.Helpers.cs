@@ -18,7 +18,7 @@ internal partial class Module1
 	{
 		if (FacetListHead == null)
 		{
-			_AtModuleExit_m((delegate*<void>)(&_Fac_tidy_m));
+			_AtModuleExit_m(&_Fac_tidy_m);
 		}
 		_Fac_node* node = (_Fac_node*)@new(8u);
 		_Fac_node* created = null;
@@ -39,7 +39,7 @@ internal partial class Module1
 			// freed only if it was never linked.
 			if (!completed)
 			{
-				delete((void*)node);
+				delete(node);
 			}
 		}
 		FacetListHead = created;
@@ -96,9 +96,8 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static ComBstr* AssignBstr(ComBstr* target, ComBstr* src)
 	{
-		char* copy;
 		uint sourceBstr = *(uint*)src;
-		copy = ((sourceBstr == 0) ? null : ((sourceBstr == 0) ? SysAllocStringByteLen((sbyte*)null, 0u) : SysAllocStringByteLen((sbyte*)(*(int*)src), SysStringByteLen((char*)sourceBstr))));
+		char* copy = (sourceBstr == 0) ? null : SysAllocStringByteLen((sbyte*)sourceBstr, SysStringByteLen((char*)sourceBstr));
 		*(int*)target = (int)copy;
 		if (*(int*)src != 0 && copy == null)
 		{
@@ -114,7 +113,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		return (value == 0) ? SysAllocStringByteLen((sbyte*)null, 0u) : SysAllocStringByteLen((sbyte*)(*(int*)bstr), SysStringByteLen((char*)value));
+		return SysAllocStringByteLen((sbyte*)value, SysStringByteLen((char*)value));
 	}
 
 	/// <summary>
@@ -201,7 +200,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitCleanup()
 	{
-		_atexit_m((delegate*<void>)(&ResetFactoryReleaser));
+		_atexit_m(&ResetFactoryReleaser);
 	}
 
 	/// <summary>
@@ -282,7 +281,7 @@ internal partial class Module1
 	internal unsafe static int DestroyCryptKey(uint* hKey)
 	{
 		int result = 0;
-		if (CryptDestroyKey(*(uint*)hKey) == 0)
+		if (CryptDestroyKey(*hKey) == 0)
 		{
 			uint lastError = GetLastError();
 			result = (int)(((int)lastError <= 0) ? lastError : (lastError & 0xFFFFu | 0x80070000u));
@@ -292,7 +291,7 @@ internal partial class Module1
 
 	internal unsafe static int HasCryptKey(uint* hKey)
 	{
-		if (0u == *(uint*)hKey)
+		if (0u == *hKey)
 		{
 			return 0;
 		}
@@ -301,7 +300,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetCryptKey(uint* hKey)
 	{
-		*(int*)hKey = 0;
+		*hKey = 0;
 	}
 
 	internal static int HResultFromWin32(uint dwError)
@@ -317,7 +316,7 @@ internal partial class Module1
 	internal unsafe static int ReleaseCryptContext(uint* hProv)
 	{
 		int result = 0;
-		if (CryptReleaseContext(*(uint*)hProv, 0u) == 0)
+		if (CryptReleaseContext(*hProv, 0u) == 0)
 		{
 			uint lastError = GetLastError();
 			result = (int)(((int)lastError <= 0) ? lastError : (lastError & 0xFFFFu | 0x80070000u));
@@ -327,7 +326,7 @@ internal partial class Module1
 
 	internal unsafe static int HasCryptContext(uint* hProv)
 	{
-		if (0u == *(uint*)hProv)
+		if (0u == *hProv)
 		{
 			return 0;
 		}
@@ -336,7 +335,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetCryptContext(uint* hProv)
 	{
-		*(int*)hProv = 0;
+		*hProv = 0;
 	}
 
 	internal static int ToHResult(uint dwError)
@@ -396,7 +395,7 @@ internal partial class Module1
 						// the string holds no data until AllocateWideString succeeds.
 						if (data != null)
 						{
-							delete((void*)data);
+							delete(data);
 						}
 						uint newCount = (uint)(*(int*)((byte*)_Right + 16) - *(int*)((byte*)_Right + 12)) / 2u;
 						if (AllocateWideString(str, newCount))
@@ -605,7 +604,7 @@ internal partial class Module1
 		sbyte* data = *(sbyte**)buffer;
 		if (data != (sbyte*)((byte*)buffer + 4))
 		{
-			free((void*)data);
+			free(data);
 		}
 	}
 
@@ -639,7 +638,7 @@ internal partial class Module1
 		char* data = *(char**)buffer;
 		if (data != (char*)((byte*)buffer + 4))
 		{
-			free((void*)data);
+			free(data);
 		}
 	}
 
@@ -679,7 +678,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*current = *(ushort*)_Val;
+				*current = *_Val;
 				remaining--;
 				current++;
 			}
@@ -925,7 +924,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*current = *(byte*)_Val;
+				*current = *_Val;
 				remaining--;
 				current++;
 			}
@@ -958,7 +957,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ushort* CopyWideChars(ushort* _First, ushort* _Last, ushort* _Dest)
 	{
-		int count = (int)((int)_Last - (int)_First) / 2;
+		int count = ((int)_Last - (int)_First) / 2;
 		int byteCount = count * 2;
 		ushort* end = (ushort*)(byteCount + (int)_Dest);
 		if (count > 0)
@@ -984,7 +983,7 @@ internal partial class Module1
 	{
 		if (pBuff != pszFixedBuffer)
 		{
-			free((void*)pBuff);
+			free(pBuff);
 		}
 	}
 
@@ -992,7 +991,7 @@ internal partial class Module1
 	{
 		if (pBuff != pszFixedBuffer)
 		{
-			free((void*)pBuff);
+			free(pBuff);
 		}
 	}
 
@@ -1048,7 +1047,7 @@ internal partial class Module1
 			}
 			else
 			{
-				free((void*)current);
+				free(current);
 				*(int*)ppBuff = (int)pszFixedBuffer;
 			}
 		}
@@ -1148,7 +1147,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ushort* MoveWideRangeBack(ushort* _First, ushort* _Last, ushort* _Dest)
 	{
-		int count = (int)((int)_Last - (int)_First) / 2;
+		int count = ((int)_Last - (int)_First) / 2;
 		int byteCount = count * 2;
 		ushort* start = (ushort*)((int)_Dest - byteCount);
 		if (count > 0)
@@ -1187,7 +1186,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*current = *(byte*)_Val;
+				*current = *_Val;
 				current++;
 			}
 			while (current != _Last);
@@ -1196,7 +1195,7 @@ internal partial class Module1
 
 	internal unsafe static byte* MoveByteRangeBack(byte* _First, byte* _Last, byte* _Dest)
 	{
-		int count = (int)((int)_Last - (int)_First);
+		int count = (int)(_Last - _First);
 		byte* start = _Dest - count;
 		if (count > 0)
 		{
@@ -1249,7 +1248,7 @@ internal partial class Module1
 		{
 			for (_First++; _First != _Last; _First++)
 			{
-				if (*(ushort*)found < *(ushort*)_First)
+				if (*found < *_First)
 				{
 					found = _First;
 				}
@@ -1321,9 +1320,9 @@ internal partial class Module1
 			locale.facet* facet = *(locale.facet**)((byte*)node + 4);
 			if (facet != null)
 			{
-				delete((void*)facet);
+				delete(facet);
 			}
-			delete((void*)node);
+			delete(node);
 		}
 	}
 
@@ -1381,7 +1380,7 @@ internal partial class Module1
 			FillBytes(buffer, CopyByteRangeTo(buffer, first, first + size, data), _Newsize - size, &_Val);
 			if (first != null)
 			{
-				delete((void*)first);
+				delete(first);
 			}
 			first = data;
 			*(int*)((byte*)buffer + 12) = (int)data;
@@ -1409,7 +1408,7 @@ internal partial class Module1
 		{
 			if (old != null)
 			{
-				delete((void*)old);
+				delete(old);
 			}
 			*(int*)((byte*)buffer + 12) = (int)data;
 			*(int*)((byte*)buffer + 20) = (int)(data + count);
@@ -1432,7 +1431,7 @@ internal partial class Module1
 		{
 			if (*(uint*)((byte*)view + 24) >= 8u)
 			{
-				delete((void*)data);
+				delete(data);
 			}
 			*(int*)((byte*)view + 4) = (int)target;
 			*(uint*)((byte*)view + 24) = _Count;
